@@ -1,0 +1,9 @@
+public class Constants
+{
+    public static bool soundOn = true;
+
+    public static bool isSoundOn()
+    {
+        return soundOn;
+    }
+}
