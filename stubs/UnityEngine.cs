@@ -115,7 +115,7 @@ public static class Random { public static int Range(int min, int max) => System
 
 public class WaitForSeconds(float seconds) { public float until = Time.time + seconds; }
 
-// The host's part, not Unity API: the scene and its frame loop.
+// The host's part, not Unity API.
 public static class Engine
 {
     public static List<GameObject> Scene = new();

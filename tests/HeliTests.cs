@@ -67,6 +67,7 @@ public class HeliTests
         Contains(Source.clip, Voice.powerUps);
         Run(30);
         Contains(Source.clip, Voice.LevelUpSounds);
+        False(Source.mute);
         Run(121);
         True(Source.mute);
     }
