@@ -28,8 +28,8 @@ public class HeliAddForce : MonoBehaviour
     }
     void OnTriggerEnter(Collider hit)
     {
-        print("Heli Collides with : " + hit.collider.name);
-        if (hit.collider.tag == "Water")
+        print("Heli Collides with : " + hit.name);
+        if (hit.tag == "Water")
         {
             print("Water Collides with me");
             explode.SetActive(true);

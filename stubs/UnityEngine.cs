@@ -61,7 +61,6 @@ public class Component : Object
     public new string name => gameObject.name;
     public string tag => gameObject.tag;
     public Transform transform => gameObject.transform;
-    public Collider collider => GetComponent<Collider>();
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
 
