@@ -95,10 +95,13 @@ public class HeliVoiceController : MonoBehaviour
             int Val = Random.Range(0, LevelUpSounds.Length);
             audiosource.clip = LevelUpSounds[Val];
             audiosource.Play();
-            // Muting waits for the clip's full length so the level-up sound is not cut off. Random
-            // lines then stay silent until a power-up unmutes the source.
+            // Muting waits for the clip's full length so the level-up sound is not cut off, and skips
+            // a newer clip. Random lines then stay silent until a power-up unmutes the source.
             yield return new WaitForSeconds(audiosource.clip.length);
-            Mute();
+            if (audiosource.clip == LevelUpSounds[Val])
+            {
+                Mute();
+            }
         }  
     }
 }
